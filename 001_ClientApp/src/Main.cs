@@ -8,7 +8,7 @@ namespace ClientApp
     {
         static void Main(string[] args)
         {
-            using (HttpClient client = new HttpClient("http://localhost:2360/"))
+            using (HttpClient client = new HttpClient("http://localhost:2360/EmployeeService/"))
             {
                 HttpRequestMessage req = new HttpRequestMessage("GET", "AllPersons");
                 // Asks for JSON because the body is read as JSON below.

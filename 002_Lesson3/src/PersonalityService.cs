@@ -18,7 +18,8 @@ namespace Lesson3
     {
 
 
-        [WebGet(UriTemplate = "AllPersons")]
+        [OperationContract]
+        [WebGet(UriTemplate = "AllPersons", ResponseFormat = WebMessageFormat.Json)]
         public List<Person> GetAllPersons()
         {
             // A new list is built on every call, and it always holds the same three entries.

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Lesson3.Global" Language="C#" %>
